@@ -1,0 +1,11 @@
+namespace FitCentrum.Core
+{
+    /// <summary>
+    /// Customer gender.
+    /// </summary>
+    public enum Gender
+    {
+        Male,
+        Female
+    }
+}
