@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using Fenrarel.Entity;
-using FitCentrum.Common;
 using System.Windows.Forms;
 
 namespace FitCentrum.Core

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 
@@ -58,6 +59,11 @@ namespace FitCentrum.Core
                return null;
             }
 
+        }
+
+        public override void DeleteForein(string columnName, int value)
+        {
+            throw new NotSupportedException();
         }
     }
 }

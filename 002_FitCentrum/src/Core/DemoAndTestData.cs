@@ -125,7 +125,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightCyan.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Posilovna.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyPosilovna.saveEntity();
 
@@ -139,7 +139,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightBlue.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Bazen.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyBazen.saveEntity();
 
@@ -153,7 +153,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightGreen.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Aerobic.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyAerobic.saveEntity();
 
@@ -169,7 +169,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = false,
 				ButtonColor = Color.LightYellow.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Sauna.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportySauna.saveEntity();
 
@@ -183,7 +183,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = false,
 				ButtonColor = Color.LightPink.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Solarium.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportySolarium.saveEntity();
 			
@@ -197,7 +197,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightCyan.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Spining.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportySpining.saveEntity();
 
@@ -211,7 +211,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightSalmon.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Tenis.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyTenis.saveEntity();
 
@@ -225,7 +225,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = true,
 				ButtonColor = Color.LightSteelBlue.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Squash.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportySquash.saveEntity();
 
@@ -241,7 +241,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = false,
 				ButtonColor = Color.Yellow.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Micek.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyMice.saveEntity();
 
@@ -255,7 +255,7 @@ namespace FitCentrum.Core {
 				IsDiscountApplicable = false,
 				ButtonColor = Color.Yellow.ToArgb(),
 				ButtonImage = Image.FromFile("./img/Osuska.bmp"),
-				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.StretchXY
+				ButtonPictureEnabled = Fenrarel.Windows.Forms.TyleStyle.tsPictureText
 			};
 			sportyOsuska.saveEntity();
 

@@ -1,6 +1,5 @@
 using System;
 using Scimore.Data;
-using Scimore.Diagnostics;
 using System.Data;
 
 namespace FitCentrum.Core

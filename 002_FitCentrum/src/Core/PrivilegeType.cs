@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Fenrarel.Entity;
-using FitCentrum.Common;
 
 namespace FitCentrum.Core
 {

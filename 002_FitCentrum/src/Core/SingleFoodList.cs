@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Fenrarel.Entity;
 using System.ComponentModel;
 using Fenrarel.Windows.Forms;
-using FitCentrum.Common;
 
 namespace FitCentrum.Core
 {
@@ -109,6 +107,11 @@ namespace FitCentrum.Core
 				rows.Add(row);
 			}
 		}
+
+        public override void DeleteForein(string columnName, int value)
+        {
+            throw new NotSupportedException();
+        }
 
         public int Count()
         {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Fenrarel.Entity;
-using FitCentrum.Common;
 using FitCentrum.Core;
 
 namespace FitCentrum.Core

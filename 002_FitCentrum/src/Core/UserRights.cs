@@ -32,6 +32,14 @@ namespace FitCentrum.Core
 
         private User activeUser;
 
+        /// <summary>
+        /// Přihlášený uživatel
+        /// </summary>
+        public User ActiveUser
+        {
+            get { return activeUser; }
+        }
+
         private List<UserControlledActionRelations> userControlledActionRelations;
 
         private UserRights()

@@ -65,7 +65,7 @@ namespace FitCentrum.Core
         public static int NextVoucherID()
         {
             string sql = "SELECT MAX(voucherSerialNumber) FROM visit WHERE voucherYearNumber = '"+
-                    FitCentrum.BussDateTime.Instance.DateTime().Year.ToString() + "';";
+                    FitCentrum.Core.BussDateTime.Instance.DateTime().Year.ToString() + "';";
             int r = 0;
             try
             {

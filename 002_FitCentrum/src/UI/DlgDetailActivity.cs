@@ -345,22 +345,22 @@ namespace FitCentrum.UI
 
             switch (activity.ButtonPictureEnabled)
             {
-                case TyleStyle.None:
+                case TyleStyle.tsNone:
                     rbPicture.Checked = false;
                     rbText.Checked = false;
                     rbPictureText.Checked = false;
                     break;
-                case TyleStyle.Picture:
+                case TyleStyle.tsPicture:
                     rbPicture.Checked = true;
                     rbText.Checked = false;
                     rbPictureText.Checked = false;
                     break;
-                case TyleStyle.Text:
+                case TyleStyle.tsText:
                     rbPicture.Checked = false;
                     rbText.Checked = true;
                     rbPictureText.Checked = false;
                     break;
-                case TyleStyle.PictureText:
+                case TyleStyle.tsPictureText:
                     rbPicture.Checked = false;
                     rbText.Checked = false;
                     rbPictureText.Checked = true;
@@ -412,15 +412,15 @@ namespace FitCentrum.UI
 
             activity.ButtonImage = pbButtonImage.Image;
             
-            // With no style button checked (TyleStyle.None on load), saving stores PictureText, so
+            // With no style button checked (TyleStyle.tsNone on load), saving stores PictureText, so
             // None never survives an edit.
             if (rbPicture.Checked)
-                activity.ButtonPictureEnabled = TyleStyle.Picture;
+                activity.ButtonPictureEnabled = TyleStyle.tsPicture;
             else
                 if (rbText.Checked)
-                    activity.ButtonPictureEnabled = TyleStyle.Text;
+                    activity.ButtonPictureEnabled = TyleStyle.tsText;
                 else
-                    activity.ButtonPictureEnabled = TyleStyle.PictureText;
+                    activity.ButtonPictureEnabled = TyleStyle.tsPictureText;
 
             activity.ActivityEnabled = cbActivityEnabled.Checked;
 

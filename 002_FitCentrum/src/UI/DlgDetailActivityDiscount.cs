@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using FitCentrum.Core;
-using Fenrarel.UI;
 using Scimore.Data;
 
 namespace FitCentrum.UI
