@@ -426,7 +426,7 @@ namespace FitCentrum.UI
         private System.Windows.Forms.StatusStrip statusStrip;
         public System.Windows.Forms.ToolStripStatusLabel slLicence;
         public System.Windows.Forms.ToolStripStatusLabel slUser;
-        private System.Windows.Forms.TabControl tabControl;
+        public System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tpZakaznik;
         private System.Windows.Forms.Label lCard;
         public System.Windows.Forms.TextBox tbCard;
