@@ -59,6 +59,30 @@ namespace FitCentrum.Tests
     /// </summary>
     static class Modal
     {
+        private static Exception failure;
+
+        static Modal()
+        {
+            Application.ThreadException += (s, e) => Fail(e.Exception);
+        }
+
+        private static void Fail(Exception exception)
+        {
+            if (failure == null)
+                failure = exception;
+        }
+
+        /// <summary>
+        /// Runs what opens the windows; a failure inside one of them fails the caller.
+        /// </summary>
+        public static void Run(Action trigger)
+        {
+            failure = null;
+            trigger();
+            if (failure != null)
+                throw new InvalidOperationException("In a window: " + failure.Message, failure);
+        }
+
         /// <summary>
         /// Runs action on the next window that shows up (a dialog or a message box).
         /// </summary>
@@ -73,7 +97,15 @@ namespace FitCentrum.Tests
                     return;
                 timer.Stop();
                 timer.Dispose();
-                action(shown);
+                try
+                {
+                    action(shown);
+                }
+                catch (Exception exception)
+                {
+                    Fail(exception);
+                    shown.Close();
+                }
             };
             timer.Start();
         }

@@ -121,9 +121,12 @@ namespace FitCentrum.UI
         /// </summary>
         private bool HasError(Control parent)
         {
-            foreach (Control control in parent.Controls)
+            Control[] children = new Control[parent.Controls.Count];
+            parent.Controls.CopyTo(children, 0);
+            foreach (Control control in children)
             {
-                if (errorProvider.GetError(control) != "" || HasError(control))
+                // Mono's ErrorProvider puts its marks among the controls as it is asked.
+                if (control.GetType().DeclaringType != typeof(ErrorProvider) && (errorProvider.GetError(control) != "" || HasError(control)))
                     return true;
             }
             return false;
