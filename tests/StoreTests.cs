@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using FitCentrum.Core;
 using Xunit;
 
@@ -19,8 +20,8 @@ namespace FitCentrum.Tests
         public void NewDatabaseHoldsUpdateScriptAndDemoData()
         {
             Assert.Equal(1, SingleDbParamsList.Instance.ListDbParams[0].Version);
-            Assert.Contains(new CustomerList().ListCustomer, c => c.ToString() == "Ferda Mravenec" && c.CardId == "111222333" && c.Account >= 0);
-            Assert.Equal(3L, TestDatabase.Scalar("SELECT count(*) FROM Customer WHERE cardId IS NULL OR cardId <> 'T-1'"));
+            Assert.Equal(new[] { "Ferda Mravenec", "Brouk Pytlík", "Beruška Sedmitečná" }, new CustomerList().ListCustomer.Where(c => c.Name != "Test").Select(c => c.ToString()));
+            Assert.Equal("obyčejný", TestDatabase.CustomerNamed("Ferda").CustomerType.Name);
             Assert.Equal(44, SingleControlledActionList.Instance.ListControlledAction.Count);
             Assert.Equal("Nákup kontovky", SingleControlledActionList.Instance["FitCentrum_DlgNakupKontovky"].Description);
             Assert.Contains(SingleUserList.Instance.ListUser, u => u.UserName == "admin" && u.UserPasword == "admin");

@@ -144,8 +144,6 @@ namespace FitCentrum.UI
             UserRights.Instance.SetControlRight(Name, "Create", tsbCreate);
             UserRights.Instance.SetControlRight(Name, "Delete", tsbDelete);
             UserRights.Instance.SetControlRight(Name, "Detail", tsbDetail);
-            tsbCreate.Enabled &= dlgDetail != null;
-            tsbDetail.Enabled &= dlgDetail != null;
         }
 
         /// <summary>
