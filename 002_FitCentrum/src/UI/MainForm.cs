@@ -157,8 +157,9 @@ namespace FitCentrum.UI
 
         private void bPrichod_Click(object sender, EventArgs e)
         {
-            int key = BoolParameter("borrowed_key") ? (int)nudKey.Value : 0;
-            if (BoolParameter("borrowed_key") && !VisitList.KlicJeVolny(key))
+            bool borrowedKey = BoolParameter("borrowed_key");
+            int key = borrowedKey ? (int)nudKey.Value : 0;
+            if (borrowedKey && !VisitList.KlicJeVolny(key))
             {
                 MessageBox.Show(this, "Klíč " + key + " má jiný zákazník.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -244,10 +245,11 @@ namespace FitCentrum.UI
         private void bStorno_Click(object sender, EventArgs e)
         {
             ActionLog chosen = lbLog.SelectedItem as ActionLog;
-            if (RequireVisit() == null || chosen == null)
+            Visit visit = RequireVisit();
+            if (visit == null || chosen == null)
                 return;
             ActionLog storno = chosen.Storno();
-            OpenVisit.LogAction(storno);
+            visit.LogAction(storno);
             customer.Storno(storno);
             ShowCustomer();
         }
