@@ -110,9 +110,9 @@ namespace FitCentrum.Core
             // A missing end date becomes DateTime(0), the minimum date, so only the text shows it.
             DateTime end = prepaidPermanentToDate ?? new DateTime(0);
  
-            // Checked in this order: discount, then pass, then punch card. A null discount
-            // compares unequal to 0, so it takes the first branch.
-            if (discount != 0)
+            // Checked in this order: discount, then pass, then punch card. Passes and punch
+            // cards hold no discount.
+            if (discount != null)
                 return "sleva " + discount + "%";
             else if (prepaidCount == null)
                 return "permanentka do " + end.ToLongDateString();

@@ -123,8 +123,7 @@ namespace FitCentrum.Core
 
             foreach (Customer i in ic.ListCustomer)
             {
-                // Name and surname are joined with no space between them.
-                vr += i.Name + i.Surname + ", ";
+                vr += i.ToString() + ", ";
             }
 
             return vr;

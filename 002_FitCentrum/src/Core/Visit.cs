@@ -288,7 +288,7 @@ namespace FitCentrum.Core
 			} //foreach
 
 			//zaklad a dph
-			double zaklad = moneyBuss / (1 + (double.Parse(SingleParameterList.Instance["DPH_lo"].ValueValue)));
+			double zaklad = moneyBuss / (1 + (double.Parse(SingleParameterList.Instance["DPH_lo"].ValueValue) / 100));
 			zaklad = System.Math.Round(zaklad, 2);
 			// VAT is taken as the remainder after rounding the base, so base plus VAT always adds
 			// back to the printed total.
