@@ -333,18 +333,20 @@ namespace FitCentrum.Core
             foreach ( ActivityDiscount ad1 in actAd ) {
                 foreach ( ActivityDiscount ad2 in custAd ) {
                     if ( ad1.EntityID == ad2.EntityID ) {
-                        if ( ad1.PrepaidCount != null && ad1.PrepaidPass != null) {
+                        // One card takes the change: an entry the first card with entries left
+                        // (the one DiscountByKontovka counted), a storno (pass −1) the first card
+                        // with entries used.
+                        if ( ad1.PrepaidCount != null && ad1.PrepaidPass != null
+                            && ( pass > 0 ? ad1.PrepaidCount - ad1.PrepaidPass > 0 : ad1.PrepaidPass > 0 ) ) {
                             // According to how the result is used, a true Refresh aborts the
-                            // change and returns false. Any passes saved earlier in this loop stay
-                            // saved.
+                            // change and returns false.
                             if ( ad1.Refresh() ) {
                                 return false;
                             }
                            
-                            // Every matching pass gets the change, not only one. A pass of −1
-                            // gives an entry back during storno.
                             ad1.PrepaidPass = ad1.PrepaidPass + pass;
                             ad1.saveEntity();
+                            return rtn;
                         }
                         
                     }
@@ -416,8 +418,8 @@ namespace FitCentrum.Core
                 return 0;
             }
 
-            // A negative remainder is also non-zero, so an over-used pass still makes the price 0.
-            if ( DiscountByKontovka( cust, act ) != 0 ) {
+            // Only a punch card with entries left makes the price 0; an over-used one is charged.
+            if ( DiscountByKontovka( cust, act ) > 0 ) {
                 return 0;
             }
 
