@@ -43,8 +43,8 @@ namespace FitCentrum.Core
         List<CustomerTypeDiscount> customerTypeDiscount;
 
         /// <summary>
-        /// Loaded on first read and kept, so later changes to the shared discount list are not seen
-        /// here.
+        /// Loaded on first read and kept; any assignment only drops it, so the next read reloads
+        /// it from the shared discount list.
         /// </summary>
         public List<CustomerTypeDiscount> CustomerTypeDiscount
         {
@@ -54,6 +54,7 @@ namespace FitCentrum.Core
                     customerTypeDiscount = SingleCustomerTypeDiscountList.Instance.getCustomerTypeDiscountListByCustType(EntityID);
                 return customerTypeDiscount; 
             }
+            set { customerTypeDiscount = null; }
         }
 	
 

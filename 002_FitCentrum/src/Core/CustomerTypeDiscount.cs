@@ -50,9 +50,12 @@ namespace FitCentrum.Core
             set
             {
                 // Keeps the stored key and the cached object in step. A null value throws here,
-                // because EntityID is read before anything is assigned.
+                // because EntityID is read before anything is assigned. The range left and the
+                // range taken drop their cached discounts, so the next sale sees the change.
+                if (activityTimeRange != null) activityTimeRange.ListCustomerTypeDiscount = null;
                 this.ActivityTimeRangeID = value.EntityID;
                 this.activityTimeRange = value;
+                value.ListCustomerTypeDiscount = null;
             }
         }
 
@@ -66,8 +69,10 @@ namespace FitCentrum.Core
             }
             set
             {
+                if (customerType != null) customerType.CustomerTypeDiscount = null;
                 this.CustomerTypeID = value.EntityID;
                 this.customerType = value;
+                value.CustomerTypeDiscount = null;
             }
         }
 

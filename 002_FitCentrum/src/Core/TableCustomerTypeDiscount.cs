@@ -91,11 +91,14 @@ namespace FitCentrum.Core
 
 
         /// <summary>
-        /// Always succeeds and returns an empty message; removal is in memory only.
+        /// Always succeeds and returns an empty message; removal is in memory only, and the range
+        /// and the customer type drop their cached discounts.
         /// </summary>
         public override string Remove(StoreableEntity s)
         {
             SingleCustomerTypeDiscountList.Instance.ListCustomerTypeDiscount.Remove((CustomerTypeDiscount)s);
+            ((CustomerTypeDiscount)s).ActivityTimeRange_.ListCustomerTypeDiscount = null;
+            ((CustomerTypeDiscount)s).CustomerType_.CustomerTypeDiscount = null;
             return "";
         }
 
