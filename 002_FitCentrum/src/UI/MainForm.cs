@@ -264,6 +264,12 @@ namespace FitCentrum.UI
             detail.customer = customer;
             detail.Text = "Sleva zákazníka";
             dlg.dlgDetail = detail;
+            // No controlled action names this list: whoever may open it may change it.
+            dlg.Load += (s, a) =>
+            {
+                foreach (ToolStripButton button in new[] { dlg.tsbCreate, dlg.tsbDelete, dlg.tsbDetail })
+                    UserRights.Instance.SetControlRight("CustDetail", "Discount", button);
+            };
             dlg.ShowDialog(this);
             dlg.Dispose();
             ShowCustomer();
