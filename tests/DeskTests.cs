@@ -47,6 +47,22 @@ namespace FitCentrum.Tests
             Modal.Run(() => main.bVklad.PerformClick());
         }
 
+        /// <summary>
+        /// Buys a pass (bPermanentka) or a punch card (bKontovka) of the activity for 1000 Kč.
+        /// </summary>
+        private static void Buy(Button button, string activity, bool fromAccount)
+        {
+            Modal.Next(dialog =>
+            {
+                DlgNakup nakup = (DlgNakup)dialog;
+                nakup.cbActivity.SelectedItem = SingleActivityList.Instance[activity];
+                nakup.nudPrice.Value = 1000;
+                nakup.rbCash.Checked = !fromAccount;
+                Modal.Find<Button>(dialog, "bOK").PerformClick();
+            });
+            Modal.Run(() => button.PerformClick());
+        }
+
         [Fact]
         public void CardShowsItsCustomerAndAnUnknownCardIsRefused()
         {
@@ -124,21 +140,33 @@ namespace FitCentrum.Tests
         }
 
         [Fact]
-        public void ActivityTileChargesThePriceOrUsesAPunchCard()
+        public void ActivityTileChargesThePriceOrUsesOneEntryOfOnePunchCard()
         {
             using (MainForm main = Arrive(Ferda, 10))
             {
                 ActivityDiscount card = SingleActivityDiscountList.Instance.ListActivityDiscount.First(d => d.PrepaidCount == 5);
                 int used = new ActivityDiscount(card.EntityID).PrepaidPass.Value;
+                Buy(main.bKontovka, "Aerobic", false);
+                ActivityDiscount second = SingleActivityDiscountList.Instance.ListActivityDiscount.Last();
                 double before = Account("Ferda");
                 Modal.Run(() => Modal.Tile(main.tbpActivity, "Posilovna").PerformClick());
                 Assert.Equal(before - 135, Account("Ferda"));
                 Modal.Run(() => Modal.Tile(main.tbpActivity, "Aerobic").PerformClick());
                 Assert.Equal(before - 135, Account("Ferda"));
                 Assert.Equal(used + 1, new ActivityDiscount(card.EntityID).PrepaidPass);
+                Assert.Equal(0, new ActivityDiscount(second.EntityID).PrepaidPass);
                 Modal.Run(() => Modal.Tile(main.tbpActivity, "Míčky").PerformClick());
                 Assert.Equal(before - 255, Account("Ferda"));
-                Assert.Equal(new[] { "135 Kč  Posilovna", "Kontovka - Aerobic", "120 Kč  Míčky" }, Log(main));
+
+                // The storno of the entry gives it back to the card that it took.
+                main.lbLog.SelectedIndex = 2;
+                main.bStorno.PerformClick();
+                Assert.Equal(used, new ActivityDiscount(card.EntityID).PrepaidPass);
+                Assert.Equal(0, new ActivityDiscount(second.EntityID).PrepaidPass);
+                Assert.Equal(new[] { "1000 Kč  kont. hot.Aerobic", "135 Kč  Posilovna", "Kontovka - Aerobic", "120 Kč  Míčky", "Storno vstup na kont. Aerobic" }, Log(main));
+                second.deleteEntity();
+                SingleActivityDiscountList.Instance.ListActivityDiscount.Remove(second);
+                SingleActivityList.Instance["Aerobic"].ActivityDiscount = null;
                 main.bOdchod.PerformClick();
             }
         }
@@ -149,24 +177,12 @@ namespace FitCentrum.Tests
             using (MainForm main = Arrive(Ferda, 11))
             {
                 double before = Account("Ferda");
-                Action<Button, string, bool> buy = (button, activity, fromAccount) =>
-                {
-                    Modal.Next(dialog =>
-                    {
-                        DlgNakup nakup = (DlgNakup)dialog;
-                        nakup.cbActivity.SelectedItem = SingleActivityList.Instance[activity];
-                        nakup.nudPrice.Value = 1000;
-                        nakup.rbCash.Checked = !fromAccount;
-                        Modal.Find<Button>(dialog, "bOK").PerformClick();
-                    });
-                    Modal.Run(() => button.PerformClick());
-                };
-                buy(main.bPermanentka, "Squash", true);
+                Buy(main.bPermanentka, "Squash", true);
                 Assert.Equal(before - 1000, Account("Ferda"));
                 Modal.Run(() => Modal.Tile(main.tbpActivity, "Squash").PerformClick());
                 Assert.Equal(before - 1000, Account("Ferda"));
 
-                buy(main.bKontovka, "Tenis", false);
+                Buy(main.bKontovka, "Tenis", false);
                 Assert.Equal(before - 1000, Account("Ferda"));
                 Assert.Equal(new[] { "1000 Kč  perm. úč.Squash", "Permanentka - Squash", "1000 Kč  kont. hot.Tenis" }, Log(main));
                 Assert.Equal(10, TestDatabase.Scalar("SELECT prepaidCount FROM ActivityDiscount WHERE activityID = " + SingleActivityList.Instance["Tenis"].EntityID));
@@ -190,14 +206,21 @@ namespace FitCentrum.Tests
         }
 
         [Fact]
-        public void NewPersonalDiscountIsUsedByTheNextSaleAndABadNumberIsMarked()
+        public void OwnersNewPersonalDiscountIsUsedByTheNextSaleAndABadNumberIsMarked()
         {
             using (MainForm main = Arrive(Ferda, 13))
             {
+                User owner = new User { UserName = "vlastnik", UserPasword = "heslo" };
+                owner.saveEntity();
+                SingleUserList.Instance.ListUser.Add(owner);
+                Modal.Answer(DialogResult.Yes);
+                Modal.Run(() => owner.RighByOwner());
+                Assert.True(UserRights.Instance.Login("vlastnik", "heslo"));
                 bool marked = false;
                 Modal.Next(form =>
                 {
                     DlgMaster list = (DlgMaster)form;
+                    Assert.True(list.tsbCreate.Enabled && list.tsbDetail.Enabled && list.tsbDelete.Enabled);
                     Modal.Next(dialog =>
                     {
                         DlgDetailActivityDiscount detail = (DlgDetailActivityDiscount)dialog;
@@ -211,7 +234,10 @@ namespace FitCentrum.Tests
                         Modal.Find<Button>(detail, "bOK").PerformClick();
                     });
                     list.tsbCreate.PerformClick();
-                    Assert.Contains(list.dataGridView.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[2].Value == "sleva 15%");
+                    string[] deals = list.dataGridView.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray();
+                    Assert.Contains("sleva 15%", deals);
+                    Assert.Contains(deals, deal => deal.StartsWith("permanentka do "));
+                    Assert.Contains(deals, deal => deal.StartsWith("kontovka na "));
                     list.Close();
                 });
                 Modal.Run(() => main.bSlevy.PerformClick());
@@ -231,10 +257,14 @@ namespace FitCentrum.Tests
             {
                 int next = VisitList.NextVoucherID() + 1;
                 Deposit(main, 100);
+                Modal.Run(() => Modal.Tile(main.tbpActivity, "Posilovna").PerformClick());
                 Modal.Run(() => main.bStvrzenka.PerformClick());
                 Assert.Equal("Zjednodušený daňový doklad číslo: " + next + " / " + DateTime.Today.Year, main.tbStvrzenka.Lines[0]);
                 Assert.Contains(main.tbStvrzenka.Lines, line => line.EndsWith("100 Kč  vklad"));
                 Assert.Contains("  hotovost : 100 Kč", main.tbStvrzenka.Lines);
+                // 135 Kč of consumption at the reduced rate of 10 %.
+                Assert.Contains("    základ : 122.73 Kč", main.tbStvrzenka.Lines);
+                Assert.Contains("    DPH    : 12.27 Kč", main.tbStvrzenka.Lines);
                 Assert.Equal(next, VisitList.NextVoucherID());
                 Assert.Equal(1L, TestDatabase.Scalar("SELECT count(*) FROM Visit WHERE isVoucherIssued = 1 AND voucherSerialNumber = " + next));
                 main.bOdchod.PerformClick();

@@ -48,9 +48,46 @@ namespace FitCentrum.Tests
                     list.tsbDelete.PerformClick();
                 });
                 Assert.Equal("Typy zákazníků", refusal);
+                Assert.Contains(": Ferda Mravenec, ", new TableCustomerType().Remove(used));
                 Assert.Contains(used, SingleCustomerTypeList.Instance.ListCustomerType);
                 Assert.Equal(1L, TestDatabase.Scalar("SELECT count(*) FROM CustomerType WHERE ID = " + used.EntityID));
                 Assert.Equal(0L, TestDatabase.Scalar("SELECT count(*) FROM CustomerType WHERE name = 'senior'"));
+            }
+        }
+
+        [Fact]
+        public void CustomerTypeDiscountIsUsedByTheNextSaleOnceCreatedChangedOrDeleted()
+        {
+            using (MainForm main = TestDatabase.ShowMainForm())
+            {
+                Customer brouk = TestDatabase.CustomerNamed("Brouk");
+                Activity gym = SingleActivityList.Instance["Posilovna"];
+                DateTime morning = DateTime.Today.AddHours(9), evening = DateTime.Today.AddHours(18);
+                Func<DateTime, double> price = time => Customer.CalculatePrice(brouk, gym, time, 0);
+                Assert.Equal(143, price(morning));
+                Assert.Equal(190, price(evening));
+                WithList(main, "DlgMasterCustomerTypeDiscount", list =>
+                {
+                    Action<ActivityTimeRange> fill = range => Modal.Next(detail =>
+                    {
+                        DlgDetailCustomerTypeDiscount discount = (DlgDetailCustomerTypeDiscount)detail;
+                        discount.cbActivityTimeRange.SelectedItem = range;
+                        discount.cbCustomerType.SelectedItem = brouk.CustomerType;
+                        discount.nudDiscount.Value = 50;
+                        Modal.Find<Button>(detail, "bOK").PerformClick();
+                    });
+                    fill(gym.findActivityTimeRange(morning.TimeOfDay));
+                    list.tsbCreate.PerformClick();
+                    Assert.Equal(75, price(morning));
+
+                    fill(gym.findActivityTimeRange(evening.TimeOfDay));
+                    list.tsbDetail.PerformClick();
+                    Assert.Equal(143, price(morning));
+                    Assert.Equal(100, price(evening));
+
+                    list.tsbDelete.PerformClick();
+                    Assert.Equal(190, price(evening));
+                });
             }
         }
 

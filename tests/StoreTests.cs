@@ -84,6 +84,15 @@ namespace FitCentrum.Tests
             // Goods bring their own price; the sauna allows no spend discount.
             Assert.Equal(22, Customer.CalculatePrice(brouk, activity("Osuška"), morning, 22));
             Assert.Equal(80, Customer.CalculatePrice(ferda, activity("Sauna"), morning, 0));
+
+            // A punch card used beyond its count has no entries left: with no other rule the
+            // price is charged.
+            ActivityDiscount card = SingleActivityDiscountList.Instance.ListActivityDiscount.First(d => d.PrepaidCount == 5);
+            int? used = card.PrepaidPass;
+            card.PrepaidPass = 6;
+            ferda.DiscountPool = 0;
+            Assert.Equal(120, Customer.CalculatePrice(ferda, activity("Aerobic"), morning, 0));
+            card.PrepaidPass = used;
         }
     }
 }
