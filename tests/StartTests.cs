@@ -21,6 +21,11 @@ namespace FitCentrum.Tests
             Assert.Equal(13L, TestDatabase.Scalar("SELECT count(*) FROM Parameter"));
             Assert.Null(SingleParameterList.Instance.CheckAllParams());
             Assert.Equal("DemoFit", SingleParameterList.Instance["NazevSpolecnosti"].ValueValue);
+            // An emptied company name and IČ are made again with their defaults and saved.
+            SingleParameterList.Instance["NazevSpolecnosti"].ValueValue = "";
+            SingleParameterList.Instance["IC"].ValueValue = "";
+            Program.OpenDatabase();
+            Assert.Equal(2L, TestDatabase.Scalar("SELECT count(*) FROM Parameter WHERE value IN ('DemoFit', '12345678')"));
 
             using (DlgLogin login = new DlgLogin())
             {

@@ -40,14 +40,9 @@ namespace FitCentrum
         internal static void OpenDatabase()
         {
             DataProvider.Instance.db.checkDatabase();
-            while (SingleParameterList.Instance.CheckAllParams() != null)
-            {
-            }
-            foreach (Parameter parameter in SingleParameterList.Instance.ListParameter)
-            {
-                if (parameter.IsNew)
-                    parameter.saveEntity();
-            }
+            Parameter parameter;
+            while ((parameter = SingleParameterList.Instance.CheckAllParams()) != null)
+                parameter.saveEntity();
         }
 
         /// <summary>

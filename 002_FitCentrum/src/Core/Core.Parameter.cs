@@ -96,9 +96,7 @@ namespace FitCentrum.Core
         /// <summary>
         /// Missing or empty parameters are recreated with their defaults. The recreated parameter
         /// is only added to the list and not saved here. The method returns the first parameter it
-        /// had to recreate, or null when everything is filled. Most branches return straight away,
-        /// so usually one parameter is fixed per call, except NazevSpolecnosti and IC, whose
-        /// branches carry on.
+        /// had to recreate, or null when everything is filled, so one parameter is fixed per call.
         /// </summary>
         public Parameter CheckAllParams()
         {
@@ -117,7 +115,7 @@ namespace FitCentrum.Core
                 parameter.ValueValue = "DemoFit";
                 parameter.valueType = DbType.String;
                 ListParameter.Add( parameter );
-
+                return parameter;
             }
             // The stored type is forced on every pass, even for parameters that already exist.
             parameter.valueType = DbType.String;
@@ -193,7 +191,7 @@ namespace FitCentrum.Core
                 parameter.ValueValue = "12345678";
                 parameter.valueType = DbType.String;
                 ListParameter.Add( parameter );
-
+                return parameter;
             }
             parameter.valueType = DbType.String;
             parameter = this["DIC"];

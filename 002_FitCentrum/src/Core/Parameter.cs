@@ -23,7 +23,7 @@ namespace FitCentrum.Core
             set
             {
                 this.valueName = value;
-                this.IsChanged = false;
+                this.IsChanged = true;
             }
         }
 
@@ -37,7 +37,7 @@ namespace FitCentrum.Core
             set
             {
                 this.valueValue = value;
-                this.IsChanged = false;
+                this.IsChanged = true;
             }
         }
 
@@ -51,7 +51,7 @@ namespace FitCentrum.Core
             set
             {
                 this.valueDescription = value;
-                this.IsChanged = false;
+                this.IsChanged = true;
             }
         }
 
@@ -230,7 +230,7 @@ namespace FitCentrum.Core
         {
             return string.Concat(new object[]
             {
-                SingleFormularTypeList.Instance.ListFormularType[this.TemplateSourceId].Name,
+                SingleFormularTypeList.Instance[this.TemplateSourceId].Name,
                 " ... ",
                 this.Description,
                 "   ",
