@@ -118,6 +118,35 @@ namespace FitCentrum.Tests
         }
 
         [Fact]
+        public void PaymentTemplateShowsTheFormularOfItsId()
+        {
+            using (MainForm main = TestDatabase.ShowMainForm())
+            {
+                // A deleted formular leaves a gap: ids no longer match places in the list.
+                FormularType gone = new FormularType { Name = "Zrušený", Description = "zrušený" };
+                gone.saveEntity();
+                FormularType kept = new FormularType { Name = "Dárek", Description = "dárkový" };
+                kept.saveEntity();
+                gone.deleteEntity();
+                SingleFormularTypeList.Instance.loadList();
+                PaymentTemplate template = new PaymentTemplate { TemplateSourceId = kept.EntityID, Description = "Poukaz", Price = 500, Dph = 20 };
+                template.saveEntity();
+                SinglePaymentTemplateList.Instance.ListPaymentTemplate.Insert(0, template);
+                SinglePaymentTemplateList.Instance[template.EntityID] = template;
+                WithList(main, "DlgMasterPaymentTemplate", list =>
+                {
+                    Modal.SelectRow(list, template.EntityID);
+                    Assert.Equal("dárkový", list.dataGridView.CurrentRow.Cells[1].Value);
+                });
+                Assert.StartsWith("Dárek ... Poukaz", template.ToString());
+                SinglePaymentTemplateList.Instance.ListPaymentTemplate.Remove(template);
+                template.deleteEntity();
+                kept.deleteEntity();
+                SingleFormularTypeList.Instance.loadList();
+            }
+        }
+
+        [Fact]
         public void WorkerTemplateDisablesTheListsForTheNewUser()
         {
             using (MainForm main = TestDatabase.ShowMainForm())

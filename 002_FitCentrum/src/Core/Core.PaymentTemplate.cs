@@ -66,13 +66,14 @@ namespace FitCentrum.Core
                 }
                 return null;
             }
-            // Every element with a matching ID is replaced. Nothing is added when the ID is
+            // The element with a matching ID is replaced. Nothing is added when the ID is
             // missing.
             set {
                 int i = 0;
                 foreach ( PaymentTemplate paymentTemplate in listPaymentTemplate ) {
                     if ( id == paymentTemplate.EntityID ) {
                         listPaymentTemplate[i] = value;
+                        break;
                     }
                     i++;
                 }
@@ -99,9 +100,8 @@ namespace FitCentrum.Core
             rows.Clear();
             foreach (PaymentTemplate paymentTemplate in listPaymentTemplate)
             {
-                // The formular list is indexed by TemplateSourceId, which is a position in the
-                // list and not a searched ID, so it has to be a valid index.
-                String[] row = { paymentTemplate.EntityID + "", SingleFormularTypeList.Instance.ListFormularType[paymentTemplate.TemplateSourceId].Description, paymentTemplate.Description, paymentTemplate.Price+"", paymentTemplate.Dph+"" };
+                // TemplateSourceId is the formular's ID, looked up in the formular list.
+                String[] row = { paymentTemplate.EntityID + "", SingleFormularTypeList.Instance[paymentTemplate.TemplateSourceId].Description, paymentTemplate.Description, paymentTemplate.Price+"", paymentTemplate.Dph+"" };
                 rows.Add(row);
             }
         }
