@@ -1,6 +1,8 @@
 using System;
+using System.Data;
 using System.Linq;
 using FitCentrum.Core;
+using FitCentrum.Store;
 using Xunit;
 
 namespace FitCentrum.Tests
@@ -52,10 +54,27 @@ namespace FitCentrum.Tests
             Assert.Equal(DateTime.Today.AddDays(5), new ActivityDiscount(pass.EntityID).PrepaidPermanentToDate);
             Assert.Null(new ActivityDiscount(pass.EntityID).Discount);
 
+            // A decimal column keeps its fraction.
+            ((IDatabaseControl)DataProvider.Instance.db).createTable(new Amount());
+            Amount amount = new Amount { Value = 12.75m };
+            amount.saveEntity();
+            Assert.Equal(12.75m, new Amount(amount.EntityID).Value);
+
             customer.deleteEntity();
             Assert.Equal(0L, TestDatabase.Scalar("SELECT count(*) FROM Customer WHERE cardId = 'T-1'"));
             Assert.Equal(0L, TestDatabase.Scalar("SELECT count(*) FROM ActivityDiscount WHERE ID = " + pass.EntityID));
             Assert.Null(SingleActivityDiscountList.Instance[pass.EntityID]);
+        }
+
+        [DBTable("Amount")]
+        public class Amount : StoreableEntity
+        {
+            [DBColumn("value", DbType.Decimal, true)]
+            public decimal Value { get; set; }
+
+            public Amount() { }
+
+            public Amount(int id) : base(id) { }
         }
 
         [Fact]

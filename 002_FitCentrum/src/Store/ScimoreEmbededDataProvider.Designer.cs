@@ -102,7 +102,7 @@ namespace FitCentrum.Store
                 case DbType.Currency: return "DOUBLE";
                 case DbType.Date: return "DATETIME";
                 case DbType.DateTime: return "DATETIME";
-                case DbType.Decimal: return "BIGINT";
+                case DbType.Decimal: return "DOUBLE";
                 case DbType.Double: return "DOUBLE";
                 case DbType.Guid: return "GUID";
                 case DbType.Int16: return "INT";
@@ -174,12 +174,15 @@ namespace FitCentrum.Store
                             {
                                 var columnIndex = reader.GetOrdinal(column.ColumnName);
                                 var value = reader.GetValue(columnIndex);
-                                if (value != null)
+                                if (value != null && !(value is DBNull))
                                 {
                                     switch (column.ColumnType)
                                     {
                                         case DbType.Boolean:
                                             property.SetValue(entity, ((short)value == 1 ? true : false), null);
+                                            break;
+                                        case DbType.Decimal:
+                                            property.SetValue(entity, Convert.ToDecimal(value), null);
                                             break;
                                         case DbType.Time:
                                             property.SetValue(entity, ((DateTime)value).TimeOfDay, null);
@@ -403,7 +406,7 @@ namespace FitCentrum.Store
             string tableName = list.TableName;
             String sql = "";
             sql += "use " + SchemeName + "; ";
-            sql += "SELECT ID FROM " + tableName + ((where == "") ? "" : " WHERE " + where + " ORDER BY ID");
+            sql += "SELECT ID FROM " + tableName + ((where == "") ? "" : " WHERE " + where) + " ORDER BY ID";
             DbCommand command = databaseConnection.CreateCommand();
             command.CommandText = sql;
             DbDataReader reader = command.ExecuteReader();
