@@ -60,6 +60,8 @@ namespace FitCentrum.Core
          set
          {
             activityID = value;
+            // The cached activity is looked up again for the new ID.
+            activity = null;
             IsChanged = true;
          }
       }

@@ -192,14 +192,13 @@ namespace FitCentrum.Core
         public Visit activeVisit = null;
         /// <summary>
         /// When nothing is cached, this takes the last visit in VisitList_ whose VisitFrom is not
-        /// DateTime(0), and it does not look at VisitTo. A visit that is already closed can
-        /// therefore be returned. It stays null only when every visit has an empty start.
+        /// DateTime(0) and that is still open. It stays null when no such visit is there.
         /// </summary>
         public Visit ActiveVisit {
             get {
                 if (activeVisit == null) {
                     foreach (Visit v in VisitList_) {
-                        if (v.VisitFrom != new DateTime( 0L ))
+                        if (v.VisitFrom != new DateTime( 0L ) && v.isActive())
                         {
                             activeVisit = v;
                         }

@@ -474,14 +474,14 @@ namespace FitCentrum.UI
 
                     string fileName = openFileDialog1.FileName;
                     // Image.FromFile keeps the file open while the image is alive; an unreadable
-                    // file raises an exception, which is ignored, leaving the previous picture in
+                    // file raises an exception, which is shown, leaving the previous picture in
                     // place.
                     pbButtonImage.Image = Image.FromFile(fileName);
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
             }

@@ -344,6 +344,7 @@ namespace FitCentrum.UI
                 dtpPermanentkaFrom.Enabled = false;
                 dtpPermanentkaTo.Enabled = false;
                 tbCount.Enabled = false;
+                tbPass.Enabled = false;
             }
         }
 
@@ -357,6 +358,7 @@ namespace FitCentrum.UI
                 dtpPermanentkaFrom.Enabled = true;
                 dtpPermanentkaTo.Enabled = true;
                 tbCount.Enabled = false;
+                tbPass.Enabled = false;
             }
         }
 
@@ -370,6 +372,7 @@ namespace FitCentrum.UI
                 dtpPermanentkaFrom.Enabled = false;
                 dtpPermanentkaTo.Enabled = false;
                 tbCount.Enabled = true;
+                tbPass.Enabled = true;
             }
         }
 
