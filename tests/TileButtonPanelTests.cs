@@ -34,7 +34,10 @@ namespace FitCentrum.Tests
                 panel.TileArray = new Numbers();
                 Assert.Equal(Enumerable.Range(0, 11).Select(i => i.ToString()).Concat(new[] { ">" }), Texts(panel));
 
+                Button first = Modal.Tile(panel, "0");
                 Modal.Tile(panel, ">").PerformClick();
+                // A rebuild lets go of the tiles it replaces.
+                Assert.True(first.IsDisposed);
                 Assert.Equal(new[] { "<" }.Concat(Enumerable.Range(11, 10).Select(i => i.ToString())).Concat(new[] { ">" }), Texts(panel));
                 Modal.Tile(panel, ">").PerformClick();
                 Assert.Equal(new[] { "<", "21", "22", "23", "24" }, Texts(panel));
@@ -53,6 +56,10 @@ namespace FitCentrum.Tests
                 form.ClientSize = new Size(800, 600);
                 Application.DoEvents();
                 Assert.Equal(200, Modal.Tile(panel, "13").Width);
+                // Tiles narrower than ten pixels still get a font.
+                panel.Dock = DockStyle.None;
+                panel.Width = 30;
+                Assert.Equal(7, Modal.Tile(panel, "13").Width);
             }
         }
     }

@@ -168,8 +168,9 @@ namespace Fenrarel.Windows.Forms
             {
             button.Tag = index;
             button.BackColor= tileArray.TileInfo(index).Color;
-            // Font size follows tile width after integer division: a 115-pixel tile gives size 11.
-            button.Font = new System.Drawing.Font("Arial", (float)(button.Size.Width / 10), FontStyle.Bold);
+            // Font size follows tile width after integer division: a 115-pixel tile gives size 11,
+            // and a tile narrower than ten pixels size 1.
+            button.Font = new System.Drawing.Font("Arial", (float)Math.Max(1, button.Size.Width / 10), FontStyle.Bold);
             button.ForeColor= System.Drawing.Color.Blue;
             button.FlatStyle= FlatStyle.Flat;
             button.FlatAppearance.BorderSize= 3;
@@ -198,7 +199,19 @@ namespace Fenrarel.Windows.Forms
 
         public void CreateButtons()
             {
+            // The old tiles are let go with the pictures and fonts that they own; the scroll tiles
+            // (tag below 0) use the panel's font.
+            Control[] oldButtons = new Control[Panel.Controls.Count];
+            Panel.Controls.CopyTo(oldButtons, 0);
             Panel.Controls.Clear();
+            foreach (Control button in oldButtons)
+                {
+                if (button.BackgroundImage != null)
+                    button.BackgroundImage.Dispose();
+                if ((int)button.Tag >= 0)
+                    button.Font.Dispose();
+                button.Dispose();
+                }
             if (tileArray == null)
                 return;
             // Tile size comes from the inner panel, so rows and columns must be nonzero. Leftover
