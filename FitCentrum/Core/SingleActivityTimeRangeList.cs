@@ -41,11 +41,11 @@ namespace FitCentrum.Core
         internal override void ConvertToChild()
         {
             listActivityTimeRange = new List<ActivityTimeRange>();
-            ActivityTimeRange notifyForm;
+            ActivityTimeRange activityTimeRange;
             foreach (StoreableEntity s in entityList)
             {
-                notifyForm = new ActivityTimeRange(s.EntityID);
-                listActivityTimeRange.Add(notifyForm);
+                activityTimeRange = new ActivityTimeRange(s.EntityID);
+                listActivityTimeRange.Add(activityTimeRange);
             }
             // Requires ActivityTimeRange to implement IComparable, otherwise Sort throws. Add
             // sorts again to keep this order.
@@ -59,10 +59,10 @@ namespace FitCentrum.Core
         {
             get
             {
-                foreach (ActivityTimeRange instance in listActivityTimeRange)
+                foreach (ActivityTimeRange activityTimeRange in listActivityTimeRange)
                 {
-                    if (id == instance.EntityID)
-                        return instance;
+                    if (id == activityTimeRange.EntityID)
+                        return activityTimeRange;
                 }
                 return null;
             }
@@ -86,7 +86,7 @@ namespace FitCentrum.Core
         {
             // columnName is matched against property names, not DB column names.
             PropertyInfo[] props= typeof(ActivityTimeRange).GetProperties();
-            List<StoreableEntity> delevent=new List<StoreableEntity>();
+            List<StoreableEntity> toDelete=new List<StoreableEntity>();
             foreach (StoreableEntity s in ListActivityTimeRange)
             {
                 foreach (PropertyInfo prop in props)
@@ -98,14 +98,14 @@ namespace FitCentrum.Core
                         // int.
                         if ((int)item == value)
                         {
-                            delevent.Add(s);
+                            toDelete.Add(s);
                         }
                     }
                 }
             }
             // Matches are gathered first because removing items from the list while enumerating it
             // throws.
-            foreach (StoreableEntity s in delevent)
+            foreach (StoreableEntity s in toDelete)
             {
                 ListActivityTimeRange.Remove((ActivityTimeRange)s);
                 // Each removed item is also deleted from the database, including its own dependent

@@ -103,11 +103,11 @@ namespace FitCentrum.Core
         {
             List<CustomerTypeDiscount> lc = new List<CustomerTypeDiscount>();
 
-            foreach (CustomerTypeDiscount sati in ListCustomerTypeDiscount)
+            foreach (CustomerTypeDiscount customerTypeDiscount in ListCustomerTypeDiscount)
             {
-                if (sati.CustomerTypeID == EntityID)
+                if (customerTypeDiscount.CustomerTypeID == EntityID)
                 {
-                    lc.Add(sati);
+                    lc.Add(customerTypeDiscount);
                 }
             }
             return lc;
@@ -121,11 +121,11 @@ namespace FitCentrum.Core
         {
             List<CustomerTypeDiscount> lc = new List<CustomerTypeDiscount>();
 
-            foreach (CustomerTypeDiscount sati in ListCustomerTypeDiscount)
+            foreach (CustomerTypeDiscount customerTypeDiscount in ListCustomerTypeDiscount)
             {
-                if (sati.ActivityTimeRangeID == EntityID)
+                if (customerTypeDiscount.ActivityTimeRangeID == EntityID)
                 {
-                    lc.Add(sati);
+                    lc.Add(customerTypeDiscount);
                 }
             }
             return lc;
@@ -142,18 +142,18 @@ namespace FitCentrum.Core
 
             ActivityTimeRange ac;
 
-            foreach (CustomerTypeDiscount CustomerTypeDiscount in listCustomerTypeDiscount)
+            foreach (CustomerTypeDiscount customerTypeDiscount in listCustomerTypeDiscount)
             {
-                ac = CustomerTypeDiscount.ActivityTimeRange_;
+                ac = customerTypeDiscount.ActivityTimeRange_;
 
                 String[] row = new String[] {
-                    CustomerTypeDiscount.EntityID.ToString(),
+                    customerTypeDiscount.EntityID.ToString(),
                     ac.Activity.Name,
                     ac.TimeFrom.ToString(),
                     ac.TimeTo.ToString(),
                     ac.ActivityPrice.ToString(),
-                    CustomerTypeDiscount.CustomerType_.ToString(),
-                    CustomerTypeDiscount.Discount.ToString()
+                    customerTypeDiscount.CustomerType_.ToString(),
+                    customerTypeDiscount.Discount.ToString()
                 };
                 rows.Add(row);
             }
@@ -171,7 +171,7 @@ namespace FitCentrum.Core
 
             PropertyInfo[] properties = typeof(CustomerTypeDiscount).GetProperties();
 
-            List<StoreableEntity> table = new List<StoreableEntity>();
+            List<StoreableEntity> toDelete = new List<StoreableEntity>();
 
             foreach (CustomerTypeDiscount customerTypeDiscount in ListCustomerTypeDiscount)
             {
@@ -184,14 +184,14 @@ namespace FitCentrum.Core
 
                         if ((int)vID==value)
                         {
-                            table.Add(customerTypeDiscount);
+                            toDelete.Add(customerTypeDiscount);
                         }
                     }
                 }
             }
             // Matches are gathered first and removed afterwards, because removing while the list
             // is being enumerated would throw.
-            foreach (StoreableEntity o in table)
+            foreach (StoreableEntity o in toDelete)
             {
                 ListCustomerTypeDiscount.Remove((CustomerTypeDiscount)o);
                 o.deleteEntity();

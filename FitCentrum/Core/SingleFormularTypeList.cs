@@ -51,12 +51,12 @@ namespace FitCentrum.Core
         internal override void ConvertToChild()
         {
             listFormularType = new List<FormularType>();
-            FormularType notifyForm;
+            FormularType formularType;
             foreach (StoreableEntity s in entityList)
             {
                 // Each FormularType loads itself by ID, so N rows cost N+1 queries.
-                notifyForm = new FormularType(s.EntityID);
-                listFormularType.Add(notifyForm);
+                formularType = new FormularType(s.EntityID);
+                listFormularType.Add(formularType);
             }
         }
         /// <summary>
@@ -68,10 +68,10 @@ namespace FitCentrum.Core
             get
             {
                 // Linear search by ID; returns null when the ID is not cached.
-                foreach (FormularType instance in listFormularType)
+                foreach (FormularType formularType in listFormularType)
                 {
-                    if (id == instance.EntityID)
-                        return instance;
+                    if (id == formularType.EntityID)
+                        return formularType;
                 }
                 return null;
             }
@@ -84,11 +84,11 @@ namespace FitCentrum.Core
         {
             get
             {
-                foreach (FormularType instance in listFormularType)
+                foreach (FormularType formularType in listFormularType)
                 {
                     // Exact, case-sensitive match on Name; the first match wins if names repeat.
-                    if (name == instance.Name)
-                        return instance;
+                    if (name == formularType.Name)
+                        return formularType;
                 }
                 return null;
             }

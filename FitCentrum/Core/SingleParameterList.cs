@@ -81,9 +81,9 @@ namespace FitCentrum.Core
         public override void FillRows( DataGridViewRowCollection rows )
         {
             rows.Clear();
-            foreach ( Parameter parameters in listParameter ) {
-                String[] row = { parameters.EntityID + "", 
-                                   parameters.ValueName, parameters.ValueDescription, parameters.ValueValue };
+            foreach ( Parameter parameter in listParameter ) {
+                String[] row = { parameter.EntityID + "", 
+                                   parameter.ValueName, parameter.ValueDescription, parameter.ValueValue };
                 rows.Add( row );
             }
         }

@@ -43,12 +43,12 @@ namespace FitCentrum.Core
         internal override void ConvertToChild()
         {
             listPaymentTemplate = new List<PaymentTemplate>();
-            PaymentTemplate activity;
+            PaymentTemplate paymentTemplate;
             foreach ( StoreableEntity se in entityList )
             {
                 // Each record is loaded again by its ID as a PaymentTemplate.
-                activity = new PaymentTemplate( se.EntityID );
-                listPaymentTemplate.Add( activity );
+                paymentTemplate = new PaymentTemplate( se.EntityID );
+                listPaymentTemplate.Add( paymentTemplate );
             }
         }
 

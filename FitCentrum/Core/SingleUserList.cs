@@ -79,8 +79,8 @@ namespace FitCentrum.Core
 
 			foreach (StoreableEntity o in entityList)
 			{
-				User ac = new User(o.EntityID);
-				listUser.Add(ac);
+				User user = new User(o.EntityID);
+				listUser.Add(user);
 			}
 		}
 

@@ -117,13 +117,13 @@ namespace FitCentrum.Core
         private string getZakazniciTypu(CustomerType custType)
         {
             string sqlWhere = "customerTypeId = " + custType.EntityID;
-            CustomerList ic = new CustomerList(sqlWhere);
+            CustomerList customers = new CustomerList(sqlWhere);
 
             string vr = "";
 
-            foreach (Customer i in ic.ListCustomer)
+            foreach (Customer customer in customers.ListCustomer)
             {
-                vr += i.ToString() + ", ";
+                vr += customer.ToString() + ", ";
             }
 
             return vr;

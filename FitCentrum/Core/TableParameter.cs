@@ -15,33 +15,33 @@ namespace FitCentrum.Core
             // property names on Parameter for data binding.
             DataGridViewColumn[] cols = new DataGridViewColumn[4];
 		
-		DataGridViewColumn datagridviewcolumn0 = new DataGridViewTextBoxColumn();
-		datagridviewcolumn0.DataPropertyName = "Id";
-		datagridviewcolumn0.Name = "Id";
-		datagridviewcolumn0.HeaderText = "Id";
-		datagridviewcolumn0.Width = 30;
-		cols[0] = datagridviewcolumn0;
+		DataGridViewColumn idColumn = new DataGridViewTextBoxColumn();
+		idColumn.DataPropertyName = "Id";
+		idColumn.Name = "Id";
+		idColumn.HeaderText = "Id";
+		idColumn.Width = 30;
+		cols[0] = idColumn;
 		
-		DataGridViewColumn datagridviewcolumn = new DataGridViewTextBoxColumn();
-		datagridviewcolumn.DataPropertyName = "valueName";
-		datagridviewcolumn.Name = "valueName";
-		datagridviewcolumn.HeaderText = "Název";
-		datagridviewcolumn.Width = 100;
-		cols[1] = datagridviewcolumn;
+		DataGridViewColumn nameColumn = new DataGridViewTextBoxColumn();
+		nameColumn.DataPropertyName = "valueName";
+		nameColumn.Name = "valueName";
+		nameColumn.HeaderText = "Název";
+		nameColumn.Width = 100;
+		cols[1] = nameColumn;
 		
-		DataGridViewColumn datagridviewcolumn1 = new DataGridViewTextBoxColumn();
-		datagridviewcolumn1.DataPropertyName = "valueDescription";
-		datagridviewcolumn1.Name = "valueDescription";
-		datagridviewcolumn1.HeaderText = "Popis";
-		datagridviewcolumn1.Width = 200;
-		cols[2] = datagridviewcolumn1;
+		DataGridViewColumn descriptionColumn = new DataGridViewTextBoxColumn();
+		descriptionColumn.DataPropertyName = "valueDescription";
+		descriptionColumn.Name = "valueDescription";
+		descriptionColumn.HeaderText = "Popis";
+		descriptionColumn.Width = 200;
+		cols[2] = descriptionColumn;
 		
-		DataGridViewColumn datagridviewcolumn2 = new DataGridViewTextBoxColumn();
-		datagridviewcolumn2.DataPropertyName = "Value";
-		datagridviewcolumn2.Name = "Value";
-		datagridviewcolumn2.HeaderText = "Hodnota";
-		datagridviewcolumn2.Width = 280;
-		cols[3] = datagridviewcolumn2;
+		DataGridViewColumn valueColumn = new DataGridViewTextBoxColumn();
+		valueColumn.DataPropertyName = "Value";
+		valueColumn.Name = "Value";
+		valueColumn.HeaderText = "Hodnota";
+		valueColumn.Width = 280;
+		cols[3] = valueColumn;
 		
 		return cols;
         }

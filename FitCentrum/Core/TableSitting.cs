@@ -53,17 +53,17 @@ namespace FitCentrum.Core
         /// </summary>
         public override void Add(StoreableEntity s)
         {
-            Sitting age = (Sitting)s;
+            Sitting sitting = (Sitting)s;
             if (SingleSittingList.Instance.ListSitting.Count != 0)
             {
-                Sitting ageTemp = SingleSittingList.Instance.ListSitting[SingleSittingList.Instance.ListSitting.Count - 1];
-                age.RowOrder = ageTemp.RowOrder + 1;
+                Sitting last = SingleSittingList.Instance.ListSitting[SingleSittingList.Instance.ListSitting.Count - 1];
+                sitting.RowOrder = last.RowOrder + 1;
             }
             else
             {
-                age.RowOrder = 0;
+                sitting.RowOrder = 0;
             }
-           SingleSittingList.Instance.ListSitting.Add(age); 
+           SingleSittingList.Instance.ListSitting.Add(sitting); 
             
         }
 
@@ -89,14 +89,14 @@ namespace FitCentrum.Core
         /// </summary>
         public override StoreableEntity Up(StoreableEntity s)
         {
-            Sitting age = (Sitting)s;
-            int index = SingleSittingList.Instance.ListSitting.IndexOf(age);
+            Sitting sitting = (Sitting)s;
+            int index = SingleSittingList.Instance.ListSitting.IndexOf(sitting);
             // IndexOf gives -1 for an item not in the list, and this check also rejects that case.
             if (index > 0)
             {
                  Sitting smaller = SingleSittingList.Instance.ListSitting[index - 1];
-                int temp = age.RowOrder;
-                age.RowOrder = smaller.RowOrder;
+                int temp = sitting.RowOrder;
+                sitting.RowOrder = smaller.RowOrder;
                 smaller.RowOrder = temp;
                 SingleSittingList.Instance.ListSitting.Sort();
                 return smaller;
@@ -110,15 +110,15 @@ namespace FitCentrum.Core
         /// </summary>
         public override StoreableEntity Down(StoreableEntity s)                        
         {
-            Sitting age = (Sitting)s;
-            int index = SingleSittingList.Instance.ListSitting.IndexOf(age);
+            Sitting sitting = (Sitting)s;
+            int index = SingleSittingList.Instance.ListSitting.IndexOf(sitting);
             // An item not in the list gives -1 here, which passes this check. The item at index 0
             // then swaps with it.
             if (index < SingleSittingList.Instance.ListSitting.Count - 1)
             {
                 Sitting bigger = SingleSittingList.Instance.ListSitting[index + 1];
-                int temp = age.RowOrder;
-                age.RowOrder = bigger.RowOrder;
+                int temp = sitting.RowOrder;
+                sitting.RowOrder = bigger.RowOrder;
                 bigger.RowOrder = temp;
                 SingleSittingList.Instance.ListSitting.Sort();
                 return bigger;

@@ -55,11 +55,11 @@ namespace FitCentrum.Core
             foreach (UserControlledActionRelations s in collection)
             {
                 // Order must match Columns(): Id, action, permission.
-                string[] arrr = new string[3];
-                arrr[0] = s.EntityID.ToString();
-                arrr[1] = s.ControlledAction.Description;
-                arrr[2] = s.PrivilegeType.Description;
-                rows.Add(arrr);
+                string[] row = new string[3];
+                row[0] = s.EntityID.ToString();
+                row[1] = s.ControlledAction.Description;
+                row[2] = s.PrivilegeType.Description;
+                rows.Add(row);
             }
         }
 

@@ -119,20 +119,20 @@ namespace FitCentrum.Core
             // without touching the stored rows or the cached list.
             if (MessageBox.Show("Práva pro tohoto uživatele budou přenastavena podle vzoru 'Vlastník'", "Přenastavení práv", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                //vymazavani vsech kontovek
-                foreach (UserControlledActionRelations vsemozneKontovky in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
+                //vymazavani vsech prav uzivatele
+                foreach (UserControlledActionRelations relation in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
                 {
                     // All of the user's old rows go through deleteEntity before any new row
                     // exists. If a key lookup further down throws, these deletions are not undone
                     // here, and none of the new relations reach the save loop. The user is then
                     // left without the rows that were just deleted.
-                    vsemozneKontovky.deleteEntity();
+                    relation.deleteEntity();
                     // The row is also taken out of the cached list so the final save loop does not
                     // call saveEntity on a deleted row. This also stops the list from holding an
                     // old and a new relation for the same action. The loop walks FiltrByUser's
                     // result while this line shrinks ListUserControlledActionRelations, so that
                     // result must not be the same list or a live view over it.
-                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(vsemozneKontovky);
+                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(relation);
 
                 }
 
@@ -535,18 +535,18 @@ namespace FitCentrum.Core
             // the rows as they are.
             if (MessageBox.Show("Práva pro tohoto uživatele budou přenastavena podle vzoru 'Vedoucí'", "Přenastavení práv", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                //vymazavani vsech kontovek
-                foreach (UserControlledActionRelations vsemozneKontovky in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
+                //vymazavani vsech prav uzivatele
+                foreach (UserControlledActionRelations relation in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
                 {
                     // Same order as in RighByOwner. Every old row of this user is deleted before
                     // any new one is built, and a failing lookup below does not bring these rows
                     // back.
-                    vsemozneKontovky.deleteEntity();
+                    relation.deleteEntity();
                     // Removed from the shared list as well, so the save loop below does not reach
                     // the deleted row. It also stops the list from holding two relations for one
                     // action. FiltrByUser's result must stay separate from the list being shrunk
                     // here.
-                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(vsemozneKontovky);
+                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(relation);
 
                 }
 
@@ -962,15 +962,15 @@ namespace FitCentrum.Core
             // Same confirmation rule as the other two templates. Only Yes continues to the reset.
             if (MessageBox.Show("Práva pro tohoto uživatele budou přenastavena podle vzoru 'Pracovník'", "Přenastavení práv", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                //vymazavani vsech kontovek
-                foreach (UserControlledActionRelations vsemozneKontovky in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
+                //vymazavani vsech prav uzivatele
+                foreach (UserControlledActionRelations relation in SingleUserControlledActionRelationsList.Instance.FiltrByUser(this.EntityID))
                 {
                     // All old rows of this user are deleted before the Disabled rows below are
                     // built. A failing lookup below leaves these deletions in place.
-                    vsemozneKontovky.deleteEntity();
+                    relation.deleteEntity();
                     // Removed from the shared list too, so only the 44 new rows for this user
                     // remain in it when the save loop runs.
-                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(vsemozneKontovky);
+                    SingleUserControlledActionRelationsList.Instance.ListUserControlledActionRelations.Remove(relation);
 
                 }
 
