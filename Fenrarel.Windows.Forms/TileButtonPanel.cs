@@ -170,7 +170,7 @@ namespace Fenrarel.Windows.Forms
             button.BackColor= tileArray.TileInfo(index).Color;
             // Font size follows tile width after integer division: a 115-pixel tile gives size 11,
             // and a tile narrower than ten pixels size 1.
-            button.Font = new System.Drawing.Font("Arial", (float)Math.Max(1, button.Size.Width / 10), FontStyle.Bold);
+            button.Font = new System.Drawing.Font("Arial", Math.Max(1, button.Size.Width / 10), FontStyle.Bold);
             button.ForeColor= System.Drawing.Color.Blue;
             button.FlatStyle= FlatStyle.Flat;
             button.FlatAppearance.BorderSize= 3;
@@ -338,7 +338,7 @@ namespace Fenrarel.Windows.Forms
             {
             // The selection is stored, and the red border redrawn, before listeners are told. The
             // sender passed on is the tile, not this panel.
-            SelectedTile = (int)((Button)(sender)).Tag;
+            SelectedTile = (int)((Button)sender).Tag;
             if (TileClick != null)
                 TileClick(sender, e);
             }

@@ -382,7 +382,7 @@ namespace FitCentrum.Core
         /// </summary>
         public int CompareTo(object obj)
         {
-            Activity act = ((Activity)(obj));
+            Activity act = (Activity)obj;
             return rowOrder.CompareTo(act.rowOrder);
         }
     }

@@ -366,7 +366,7 @@ namespace FitCentrum.Core
                 foreach ( ActivityDiscount ad2 in custAd ) {
                     if ( ad1.EntityID == ad2.EntityID ) {
                         if ( ad1.Discount != null) {
-                            return ad1.Discount ?? (int)0;
+                            return ad1.Discount ?? 0;
                         }
                         
                     }

@@ -63,14 +63,13 @@ namespace FitCentrum.Core
 
         public Parameter(int entityID)
         {
-            base.EntityID = entityID;
+            this.EntityID = entityID;
             this.loadEntity();
         }
 
         public override string ToString()
         {
-            string result = this.ValueName + " = " + this.ValueValue;
-            return result;
+            return this.ValueName + " = " + this.ValueValue;
         }
     }
 }
@@ -101,49 +100,43 @@ namespace FitCentrum.Core
         internal override void ConvertToChild()
         {
             this.listActionLogRecord = new List<ActionLog>();
-            foreach (StoreableEntity current in base.entityList)
+            foreach (StoreableEntity entity in this.entityList)
             {
-                ActionLog actionLogFromListRecord = new ActionLog(current.EntityID);
-                this.listActionLogRecord.Add(actionLogFromListRecord);
+                this.listActionLogRecord.Add(new ActionLog(entity.EntityID));
             }
         }
 
         public static List<ActionLog> getLogsByDays(DateTime from, DateTime to)
         {
-            ActionLogList actionLogList = new ActionLogList("timeStamp >= '" + from.ToString("yyyy-MM-dd HH:mm:ss") + "' AND timeStamp <= '" + to.ToString("yyyy-MM-dd HH:mm:ss") + "'");
-            return actionLogList.ListActionLogRecord;
+            return new ActionLogList("timeStamp >= '" + from.ToString("yyyy-MM-dd HH:mm:ss") + "' AND timeStamp <= '" + to.ToString("yyyy-MM-dd HH:mm:ss") + "'").ListActionLogRecord;
         }
 
         public static List<ActionLog> getLogsByVisit(int visitId)
         {
-            ActionLogList actionLogList = new ActionLogList("visitID = " + visitId);
-            return actionLogList.ListActionLogRecord;
+            return new ActionLogList("visitID = " + visitId).ListActionLogRecord;
         }
 
         public override void DeleteForein(string columnName, int value)
         {
             System.Reflection.PropertyInfo[] properties = typeof(ActionLog).GetProperties();
             List<StoreableEntity> list = new List<StoreableEntity>();
-            foreach (StoreableEntity current in this.ListActionLogRecord)
+            foreach (StoreableEntity entity in this.ListActionLogRecord)
             {
-                System.Reflection.PropertyInfo[] array = properties;
-                for (int i = 0; i < array.Length; i++)
+                foreach (System.Reflection.PropertyInfo propertyInfo in properties)
                 {
-                    System.Reflection.PropertyInfo propertyInfo = array[i];
                     if (propertyInfo.Name == columnName)
                     {
-                        int num = (int)propertyInfo.GetValue(current, null);
-                        if (num == value)
+                        if ((int)propertyInfo.GetValue(entity, null) == value)
                         {
-                            list.Add(current);
+                            list.Add(entity);
                         }
                     }
                 }
             }
-            foreach (StoreableEntity current2 in list)
+            foreach (StoreableEntity entity in list)
             {
-                this.ListActionLogRecord.Remove((ActionLog)current2);
-                current2.deleteEntity();
+                this.ListActionLogRecord.Remove((ActionLog)entity);
+                entity.deleteEntity();
             }
         }
     }
@@ -172,7 +165,7 @@ namespace FitCentrum.Core
             set
             {
                 this.templateSourceId = value;
-                base.IsChanged = true;
+                this.IsChanged = true;
             }
         }
 
@@ -186,7 +179,7 @@ namespace FitCentrum.Core
             set
             {
                 this.description = value;
-                base.IsChanged = true;
+                this.IsChanged = true;
             }
         }
 
@@ -200,7 +193,7 @@ namespace FitCentrum.Core
             set
             {
                 this.price = value;
-                base.IsChanged = true;
+                this.IsChanged = true;
             }
         }
 
@@ -214,7 +207,7 @@ namespace FitCentrum.Core
             set
             {
                 this.dph = value;
-                base.IsChanged = true;
+                this.IsChanged = true;
             }
         }
 
@@ -228,17 +221,7 @@ namespace FitCentrum.Core
 
         public override string ToString()
         {
-            return string.Concat(new object[]
-            {
-                SingleFormularTypeList.Instance[this.TemplateSourceId].Name,
-                " ... ",
-                this.Description,
-                "   ",
-                this.Price,
-                " Kč  ( ",
-                this.Dph,
-                " % )"
-            });
+            return SingleFormularTypeList.Instance[this.TemplateSourceId].Name + " ... " + this.Description + "   " + this.Price + " Kč  ( " + this.Dph + " % )";
         }
     }
 }

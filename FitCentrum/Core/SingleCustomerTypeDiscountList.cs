@@ -66,13 +66,11 @@ namespace FitCentrum.Core
         {
             get
             {
-                CustomerTypeDiscount v;
                 foreach (CustomerTypeDiscount ce in listCustomerTypeDiscount)
                 {
                     if (id == ce.EntityID)
                     {
-                        v = ce;
-                        return v;
+                        return ce;
                     }
                 }
 

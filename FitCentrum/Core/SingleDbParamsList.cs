@@ -59,13 +59,11 @@ namespace FitCentrum.Core
         {
             get
             {
-                DbParams v;
                 foreach (DbParams ce in listDbParams)
                 {
                     if (id == ce.EntityID)
                     {
-                        v = ce;
-                        return v;
+                        return ce;
                     }
                 }
 

@@ -97,7 +97,7 @@ namespace FitCentrum.Core
             if ((context == "DlgMasterUserControlledActionRelations" || context == "DlgMasterParam") &&
                 (action == "Create" || action == "Delete"))
             {
-                ((ToolStripButton)(control)).Enabled = false;
+                ((ToolStripButton)control).Enabled = false;
                 return;
             }
 
@@ -117,17 +117,17 @@ namespace FitCentrum.Core
 
             if (control as ToolStripButton != null)
             {
-                ((ToolStripButton)(control)).Enabled = activeUser.UserName == "admin" ||
+                ((ToolStripButton)control).Enabled = activeUser.UserName == "admin" ||
                                             privilegeType != null && (privilegeType.Name == "Enabled");
             }
             if (control as Button != null)
             {
-                ((Button)(control)).Enabled = activeUser.UserName == "admin" ||
+                ((Button)control).Enabled = activeUser.UserName == "admin" ||
                                               privilegeType != null && (privilegeType.Name == "Enabled");
             }
             if (control as ToolStripMenuItem != null)
             {
-                ((ToolStripMenuItem)(control)).Enabled = activeUser.UserName == "admin" ||
+                ((ToolStripMenuItem)control).Enabled = activeUser.UserName == "admin" ||
                                                               privilegeType != null && (privilegeType.Name == "Enabled"); 
             }
         }
