@@ -3,7 +3,7 @@ namespace FitCentrum.Core
     using System;
 
     /// <summary>
-    /// Singleton pro aplikaèní datum a èas
+    /// Singleton pro aplikační datum a čas
     /// </summary>
     public sealed class BussDateTime
     {

@@ -50,9 +50,9 @@ namespace FitCentrum.Core
         }
 
         /// <summary>
-        /// Vyhledání databsového èísla èíselníku
+        /// Vyhledání databsového čísla číselníku
         /// </summary>
-        /// <param name="id">ID èíselníku</param>
+        /// <param name="id">ID číselníku</param>
         /// <returns>ID v databázi</returns>
         public PrivilegeType this[int id]
         {

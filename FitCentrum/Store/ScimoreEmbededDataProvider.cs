@@ -82,7 +82,7 @@ namespace FitCentrum.Store
             }
             catch (Exception e)
             {
-                //inicializaèní skript spadl - pravdìpodobnì je databáze ji inizializována
+                //inicializační skript spadl - pravděpodobně je databáze ji inizializována
             }
         }
 
@@ -122,9 +122,9 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        /// Naète prodìdìný objekt (zadaný parametrem) z databáze
+        /// Načte proděděný objekt (zadaný parametrem) z databáze
         /// </summary>
-        /// <param name="entity">Prodìdìný objekt (obsahuje ID)</param>
+        /// <param name="entity">Proděděný objekt (obsahuje ID)</param>
         public void loadEntity(StoreableEntity entity)
         {
             PropertyInfo[] properties = entity.GetType().GetProperties();
@@ -201,9 +201,9 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        /// Ulözí pøedìdìný objekt do databáze (pokud je id -1 doje k uložení nového objektu)
+        /// Ulözí předěděný objekt do databáze (pokud je id -1 doje k uložení nového objektu)
         /// </summary>
-        /// <param name="entity">Pøedìdìný objekt</param>
+        /// <param name="entity">Předěděný objekt</param>
         public void saveEntity(StoreableEntity entity)
         {
             PropertyInfo[] properties = entity.GetType().GetProperties();
@@ -351,7 +351,7 @@ namespace FitCentrum.Store
         /// <summary>
         /// Vymaže entitu z databáze
         /// </summary>
-        /// <param name="entity">entita urèena ID</param>
+        /// <param name="entity">entita určena ID</param>
         public void deleteEntity(StoreableEntity entity)
         {
             string sql = "";
@@ -398,9 +398,9 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        /// Naète seznamu entit definovaný daným typem
+        /// Načte seznamu entit definovaný daným typem
         /// </summary>
-        /// <param name="list">pøedané seznam entit</param>
+        /// <param name="list">předané seznam entit</param>
         public void loadList(StoreableEntityList list, string where)
         {
             string tableName = list.TableName;
@@ -423,7 +423,7 @@ namespace FitCentrum.Store
         /// <summary>
         /// Provede u databáze dotaz vracející jednu hodnotu
         /// </summary>
-        /// <param name="sql">SQL pøíkaz</param>
+        /// <param name="sql">SQL příkaz</param>
         public object executeScalar(string sql) {
             string fullSql = "";
             fullSql += "use " + SchemeName + "; ";
@@ -434,7 +434,7 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        ///Provede vytvoøení nové databáze
+        ///Provede vytvoření nové databáze
         /// </summary>
         public static void createDatabaseInstance(string databaseName, string databasePath)
         {
@@ -445,7 +445,7 @@ namespace FitCentrum.Store
             embedDatabase.Create(fullPath);
         }
         /// <summary>
-        ///Provede vytvoøení schematu nepøed pøipojení
+        ///Provede vytvoření schematu nepřed připojení
         /// </summary>
         public void createDatabaseScheme(string schemeName)
         {
@@ -453,7 +453,7 @@ namespace FitCentrum.Store
             scheme.ExecuteNonQuery();
         }
         /// <summary>
-        /// skript pro vytvoøení nové tabulky
+        /// skript pro vytvoření nové tabulky
         /// </summary>
         /// <param name="storeableEntity"></param>
         public void createTable(Storeable storeableEntity)
@@ -486,7 +486,7 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        /// Vytvoøení tabulek pro novou databázi
+        /// Vytvoření tabulek pro novou databázi
         /// </summary>
         private void createNewDatabase()
         {
@@ -504,7 +504,7 @@ namespace FitCentrum.Store
         }
 
         /// <summary>
-        /// Kontroluje jestli je databáza v aktuálním stavu - pokud není dojde k jejímu pøípadnému doplnìní, nebo pøíznaku nutnosti zmìn v programu - tak inicializuje ho (naplní tabulky základními daty)
+        /// Kontroluje jestli je databáza v aktuálním stavu - pokud není dojde k jejímu případnému doplnění, nebo příznaku nutnosti změn v programu - tak inicializuje ho (naplní tabulky základními daty)
         /// </summary>
         public bool checkDatabase()
         {
@@ -534,7 +534,7 @@ namespace FitCentrum.Store
             return true;
         }
         /// <summary>
-        /// Pøevédení DB z aktuální verze na verzi potøebnou pro program
+        /// Převédení DB z aktuální verze na verzi potřebnou pro program
         /// </summary>
         public int updateDatabase(int version)
         {
